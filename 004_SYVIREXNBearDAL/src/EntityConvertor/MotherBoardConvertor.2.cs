@@ -1,0 +1,34 @@
+namespace SYVIREX.NBearDAL.EntityConvertor
+{
+    using SYVIREX.Entity;
+
+    /// <summary>
+    /// Converts between MotherBoardInfo and the t_MotherBoard row. Only id, name and place exist on
+    /// both sides; new fields must be added to both methods.
+    /// </summary>
+    public class MotherBoardConvertor
+    {
+        public static t_MotherBoard EntityToNBear(MotherBoardInfo motherBoard)
+        {
+            t_MotherBoard motherBoardTable = new t_MotherBoard();
+
+            // The id is carried along so Update can locate the row.
+            motherBoardTable.MotherBoard_ID = motherBoard.ID;
+            motherBoardTable.MotherBoard_Name = motherBoard.Name;
+            motherBoardTable.MotherBoard_Place = motherBoard.Place;
+
+            return motherBoardTable;
+        }
+
+        public static MotherBoardInfo NBearToEntity(t_MotherBoard boardTable)
+        {
+            MotherBoardInfo motherBoard = new MotherBoardInfo();
+
+            motherBoard.ID = boardTable.MotherBoard_ID;
+            motherBoard.Name = boardTable.MotherBoard_Name;
+            motherBoard.Place = boardTable.MotherBoard_Place;
+
+            return motherBoard;
+        }
+    }
+}

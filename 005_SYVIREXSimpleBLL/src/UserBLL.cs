@@ -1,0 +1,106 @@
+using System;
+using SYVIREX.IBLL;
+using SYVIREX.IDAL;
+using SYVIREX.Entity;
+using SYVIREX.Factory;
+using System.Web.Security;
+using System.Collections.Generic;
+    
+namespace SYVIREX.SimpleBLL
+{
+    /// <summary>
+    /// 用户业务逻辑实现类(UserBLL)。
+    /// </summary>
+    public class UserBLL: IUserBLL
+    {
+        #region IUserBLL 成员
+
+        public bool Register(UserInfo user)
+        {
+            user.Date = DateTime.Now;   //确定注册用户日期及用户状态、身份和积分。
+            user.Status = "注册会员";
+            user.State = "正常";
+            user.Point = 0;
+            user.Password = FormsAuthentication.HashPasswordForStoringInConfigFile(user.Password, "MD5");  //密码加密
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            return userDAL.Insert(user);  //注册用户
+        }
+
+        public bool Remove(int id)
+        {
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            return userDAL.Delete(id);
+        }
+
+        public bool UpdateInformation(UserInfo user)
+        {
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            return userDAL.Update(user);
+        }
+
+        public UserInfo GetByID(int id)
+        {
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            return userDAL.GetByID(id);
+        }
+
+        public UserInfo GetByName(String name)
+        {
+            ILoginDAL loginDAL = DALFactory.CreateLoginDAL();
+            LoginInfo loginInfo = new LoginInfo();
+            if ((loginInfo = loginDAL.GetByName(name)) == null)
+            {
+                return null;
+            }
+            else
+            {
+                IUserDAL userDAL = DALFactory.CreateUserDAL();
+                return userDAL.GetByID(loginInfo.ID);
+            }
+        }
+
+        public UserInfo Login(String name, String password)
+        {
+            password = FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
+            ILoginDAL loginDAL = DALFactory.CreateLoginDAL();
+            LoginInfo loginInfo = new LoginInfo();
+            if ((loginInfo = loginDAL.Login(name, password)) == null)
+            {
+                return null;
+            }
+            else
+            {
+                IUserDAL userDAL = DALFactory.CreateUserDAL();
+                return userDAL.GetByID(loginInfo.ID);
+            }
+        }
+
+        public IList<UserInfo> GetByStatusAndPage(String status, int pageNumber, int itemsPerPage)
+        {
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            IList<UserInfo> allUserList = userDAL.GetByStatus(status);
+            IList<UserInfo> newUserList = new List<UserInfo>();
+            int start = (pageNumber - 1) * itemsPerPage;
+            int end = start + itemsPerPage - 1;
+            for (int i = start; (i <= end) && (i < allUserList.Count); i ++) {
+                newUserList.Add(allUserList[i]);
+            }
+            return newUserList;
+        }
+
+        public int GetCount(String status)
+        {
+            IUserDAL userDAL = DALFactory.CreateUserDAL();
+            if (status == null /* 指示查询所有用户个数 */)
+            {
+                return userDAL.GetCount();
+            }
+            else /* 指示查询某种用户个数 */
+            {
+                return userDAL.GetCountByStatus(status);
+            }   
+        }
+
+        #endregion
+    }
+}
