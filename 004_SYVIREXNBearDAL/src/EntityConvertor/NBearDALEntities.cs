@@ -28,7 +28,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
     <Property name=""User_Login"" type=""SYVIREX.NBearDAL.EntityConvertor.t_Login"" isInherited=""false"" isReadOnly=""false"" isCompoundUnit=""false"" isContained=""true"" isQuery=""true"" isFriendKey=""false"" isLazyLoad=""true"" queryWhere=""{User_ID} = @User_ID"" queryType=""FkQuery"" isRelationKey=""false"" relatedType=""SYVIREX.NBearDAL.EntityConvertor.t_Login"" relatedForeignKey=""User_ID"" isIndexProperty=""false"" isIndexPropertyDesc=""false"" isSerializationIgnore=""false"" mappingName=""User_Login"" mappingColumnType=""SYVIREX.NBearDAL.EntityConvertor.t_Login"" sqlType=""nvarchar(127)"" isPrimaryKey=""false"" isNotNull=""false"" />
   </Properties>
 </EntityConfiguration>")]
-    public class t_User : Entity
+    public class t_User : NBear.Common.Entity
     {
         #region Constructor
         #endregion
@@ -591,7 +591,7 @@ User_ID == ((t_User)obj).User_ID));
     <Property name=""User_Password"" type=""System.String"" isInherited=""false"" isReadOnly=""false"" isCompoundUnit=""false"" isContained=""false"" isQuery=""false"" isFriendKey=""false"" isLazyLoad=""false"" isRelationKey=""false"" isIndexProperty=""false"" isIndexPropertyDesc=""false"" isSerializationIgnore=""false"" mappingName=""User_Password"" mappingColumnType=""System.String"" sqlType=""nvarchar(50)"" isPrimaryKey=""false"" isNotNull=""false"" />
   </Properties>
 </EntityConfiguration>")]
-    public class t_Login : Entity
+    public class t_Login : NBear.Common.Entity
     {
         #region Constructor
         #endregion

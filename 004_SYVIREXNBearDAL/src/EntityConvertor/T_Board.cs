@@ -33,7 +33,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
     <Property name=""Board_Post"" type=""SYVIREX.NBearDAL.EntityConvertor.t_PostArrayList"" isInherited=""false"" isReadOnly=""false"" isCompoundUnit=""false"" isContained=""true"" isQuery=""true"" isFriendKey=""false"" isLazyLoad=""true"" queryWhere=""{Board_ID} = @Board_ID"" queryType=""FkQuery"" isRelationKey=""false"" relatedType=""SYVIREX.NBearDAL.EntityConvertor.t_Post"" relatedForeignKey=""Board_ID"" isIndexProperty=""false"" isIndexPropertyDesc=""false"" isSerializationIgnore=""false"" mappingName=""Board_Post"" mappingColumnType=""SYVIREX.NBearDAL.EntityConvertor.t_PostArrayList"" sqlType=""nvarchar(127)"" isPrimaryKey=""false"" isNotNull=""false"" />
   </Properties>
 </EntityConfiguration>")]
-    public class t_Board : Entity
+    public class t_Board : NBear.Common.Entity
     {
         
         #region static fields

@@ -29,7 +29,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
     <Property name=""MotherBoard_Board"" type=""SYVIREX.NBearDAL.EntityConvertor.t_BoardArrayList"" isInherited=""false"" isReadOnly=""false"" isCompoundUnit=""false"" isContained=""true"" isQuery=""true"" isFriendKey=""false"" isLazyLoad=""true"" queryWhere=""{MotherBoard_ID} = @MotherBoard_ID"" queryType=""FkQuery"" isRelationKey=""false"" relatedType=""SYVIREX.NBearDAL.EntityConvertor.t_Board"" relatedForeignKey=""MotherBoard_ID"" isIndexProperty=""false"" isIndexPropertyDesc=""false"" isSerializationIgnore=""false"" mappingName=""MotherBoard_Board"" mappingColumnType=""SYVIREX.NBearDAL.EntityConvertor.t_BoardArrayList"" sqlType=""nvarchar(127)"" isPrimaryKey=""false"" isNotNull=""false"" />
   </Properties>
 </EntityConfiguration>")]
-    public class t_MotherBoard : Entity
+    public class t_MotherBoard : NBear.Common.Entity
     {
         
         #region static fields

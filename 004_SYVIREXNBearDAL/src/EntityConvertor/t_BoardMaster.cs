@@ -17,7 +17,7 @@ using NBear.Common;
   </Properties>
 </EntityConfiguration>")]
 public class t_BoardMaster :
-Entity
+NBear.Common.Entity
  
  {
 

@@ -27,7 +27,7 @@ using NBear.Common;
   </Properties>
 </EntityConfiguration>")]
 public class t_Post :
-Entity
+NBear.Common.Entity
  
  {
 
