@@ -1,0 +1,27 @@
+#!/usr/bin/env bash
+# ./run.sh test    prepares PostgreSQL, builds, and runs the tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+
+# Starts PostgreSQL, creates the role and database syvirex if missing, and loads the schema.
+prepare_database() {
+    service postgresql start >/dev/null
+    as_postgres() { (cd / && runuser -u postgres -- psql -qtAc "$1"); }
+    [ "$(as_postgres "SELECT 1 FROM pg_roles WHERE rolname = 'syvirex'")" = 1 ] ||
+        as_postgres "CREATE ROLE syvirex LOGIN PASSWORD 'syvirex'"
+    [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = 'syvirex'")" = 1 ] ||
+        as_postgres "CREATE DATABASE syvirex OWNER syvirex ENCODING 'UTF8' TEMPLATE template0"
+    PGPASSWORD=syvirex PGOPTIONS='--client-min-messages=warning' \
+        psql -q -h localhost -U syvirex -d syvirex -f 004_SYVIREXNBearDAL/schema.sql
+}
+
+case "${1:-}" in
+    test)
+        prepare_database
+        dotnet test SYVIREX.sln
+        ;;
+    *)
+        echo "usage: $0 test" >&2
+        exit 2
+        ;;
+esac

@@ -1,0 +1,63 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Web;
+using System.Web.Hosting;
+using Npgsql;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SYVIREX.Tests
+{
+    /// <summary>
+    /// The site in its own ASP.NET app domain: a temporary folder with 009_SYVIREXWeb's Web.config
+    /// and SYVIREXConfig.xml, and this test's assemblies in bin/. A job runs there in a request's
+    /// HttpContext, on tables emptied first.
+    /// </summary>
+    public class Site : MarshalByRefObject
+    {
+        private static Site site;
+
+        public static T Run<T>(Func<T> job)
+        {
+            lock (typeof(Site))
+            {
+                if (site == null) site = Create();
+            }
+            return site.RunInRequest(job);
+        }
+
+        private static Site Create()
+        {
+            string output = AppDomain.CurrentDomain.BaseDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), "syvirex-site-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "bin"));
+            foreach (string file in Directory.GetFiles(Path.Combine(output, "site")))
+            {
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            }
+            foreach (string file in Directory.GetFiles(output, "*.dll"))
+            {
+                File.Copy(file, Path.Combine(folder, "bin", Path.GetFileName(file)));
+            }
+            return (Site)ApplicationHost.CreateApplicationHost(typeof(Site), "/", folder);
+        }
+
+        public T RunInRequest<T>(Func<T> job)
+        {
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("Default.ashx", "", new StringWriter()));
+            using (NpgsqlConnection connection = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["NBearConnectionString"].ConnectionString))
+            {
+                connection.Open();
+                new NpgsqlCommand("TRUNCATE t_User, t_Login, t_MotherBoard, t_Board, t_BoardMaster, t_Post RESTART IDENTITY", connection).ExecuteNonQuery();
+            }
+            return job();
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+}
