@@ -13,10 +13,12 @@ namespace SYVIREX.Tests
     /// <summary>
     /// The site in its own ASP.NET app domain: a temporary folder with 009_SYVIREXWeb's Web.config
     /// and SYVIREXConfig.xml, and this test's assemblies in bin/. A job runs there in a request's
-    /// HttpContext, on tables emptied first.
+    /// HttpContext, on tables emptied first and the shipped settings.
     /// </summary>
     public class Site : MarshalByRefObject
     {
+        private static readonly string output = AppDomain.CurrentDomain.BaseDirectory;
+        private static readonly string folder = Path.Combine(Path.GetTempPath(), "syvirex-site-" + Guid.NewGuid().ToString("N"));
         private static Site site;
 
         public static T Run<T>(Func<T> job)
@@ -25,13 +27,12 @@ namespace SYVIREX.Tests
             {
                 if (site == null) site = Create();
             }
+            File.Copy(Path.Combine(output, "site", "SYVIREXConfig.xml"), Path.Combine(folder, "SYVIREXConfig.xml"), true);
             return site.RunInRequest(job);
         }
 
         private static Site Create()
         {
-            string output = AppDomain.CurrentDomain.BaseDirectory;
-            string folder = Path.Combine(Path.GetTempPath(), "syvirex-site-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "bin"));
             foreach (string file in Directory.GetFiles(Path.Combine(output, "site")))
             {
