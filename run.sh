@@ -1,5 +1,7 @@
 #!/usr/bin/env bash
 # ./run.sh test    prepares PostgreSQL, builds, and runs the tests.
+# ./run.sh start   prepares PostgreSQL, builds, and serves the site at http://127.0.0.1:8080/
+#                  (fastcgi-mono-server4 behind nginx) until stopped.
 set -euo pipefail
 cd "$(dirname "$0")"
 
@@ -20,8 +22,17 @@ case "${1:-}" in
         prepare_database
         dotnet test SYVIREX.sln
         ;;
+    start)
+        prepare_database
+        dotnet build 009_SYVIREXWeb/SYVIREX.Web.csproj
+        fastcgi-mono-server4 /applications=/:"$PWD/009_SYVIREXWeb" /socket=tcp:127.0.0.1:9000 &
+        fastcgi=$!
+        trap 'kill $fastcgi' EXIT
+        echo "SYVIREX at http://127.0.0.1:8080/ (Ctrl-C stops it)"
+        nginx -p "$PWD/009_SYVIREXWeb/" -c nginx.conf
+        ;;
     *)
-        echo "usage: $0 test" >&2
+        echo "usage: $0 test|start" >&2
         exit 2
         ;;
 esac

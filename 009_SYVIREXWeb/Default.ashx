@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="Default.ashx.cs" Class="SYVIREX.Web.Default" %>
