@@ -77,7 +77,7 @@ namespace NBear.Common
             return GetEntityConfiguration(typeName).GetProperty(propertyName).IsLazyLoad;
         }
 
-        internal static Type FindType(string typeName)
+        private static Type FindType(string typeName)
         {
             foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
@@ -467,7 +467,7 @@ namespace NBear.Data
             if (generatedKey != null) entity.GetType().GetProperty(generatedKey.Name).SetValue(entity, key);
             entity.IsAttached = true;
 
-            foreach (KeyValuePair<string, object> query in new List<KeyValuePair<string, object>>(entity.QueryValues))
+            foreach (KeyValuePair<string, object> query in entity.QueryValues)
             {
                 PropertyConfiguration property = configuration.GetProperty(query.Key);
                 if (!property.IsContained || query.Value == null) continue;
