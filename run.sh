@@ -5,25 +5,25 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-# Starts PostgreSQL, creates the role and database syvirex if missing, and loads the schema.
+# Starts PostgreSQL, creates the role syvirex and the database $1 if missing, and loads the schema.
 prepare_database() {
     service postgresql start >/dev/null
     as_postgres() { (cd / && runuser -u postgres -- psql -qtAc "$1"); }
     [ "$(as_postgres "SELECT 1 FROM pg_roles WHERE rolname = 'syvirex'")" = 1 ] ||
         as_postgres "CREATE ROLE syvirex LOGIN PASSWORD 'syvirex'"
-    [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = 'syvirex'")" = 1 ] ||
-        as_postgres "CREATE DATABASE syvirex OWNER syvirex ENCODING 'UTF8' TEMPLATE template0"
+    [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = '$1'")" = 1 ] ||
+        as_postgres "CREATE DATABASE $1 OWNER syvirex ENCODING 'UTF8' TEMPLATE template0"
     PGPASSWORD=syvirex PGOPTIONS='--client-min-messages=warning' \
-        psql -q -h localhost -U syvirex -d syvirex -f 004_SYVIREXNBearDAL/schema.sql
+        psql -q -h localhost -U syvirex -d "$1" -f 004_SYVIREXNBearDAL/schema.sql
 }
 
 case "${1:-}" in
     test)
-        prepare_database
+        prepare_database syvirex_test
         dotnet test SYVIREX.sln
         ;;
     start)
-        prepare_database
+        prepare_database syvirex
         dotnet build 009_SYVIREXWeb/SYVIREX.Web.csproj
         fastcgi-mono-server4 /applications=/:"$PWD/009_SYVIREXWeb" /socket=tcp:127.0.0.1:9000 &
         fastcgi=$!

@@ -11,9 +11,10 @@ using Xunit;
 namespace SYVIREX.Tests
 {
     /// <summary>
-    /// The site in its own ASP.NET app domain: a temporary folder with 009_SYVIREXWeb's Web.config
-    /// and SYVIREXConfig.xml, and this test's assemblies in bin/. A job runs there in a request's
-    /// HttpContext, on tables emptied first and the shipped settings.
+    /// The site in its own ASP.NET app domain: a temporary folder with 009_SYVIREXWeb's Web.config,
+    /// pointed at the database syvirex_test, the tests' own SYVIREXConfig.xml, and this test's
+    /// assemblies in bin/. A job runs there in a request's HttpContext, on tables emptied first and
+    /// the shipped settings.
     /// </summary>
     public class Site : MarshalByRefObject
     {
@@ -38,6 +39,8 @@ namespace SYVIREX.Tests
             {
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             }
+            string config = Path.Combine(folder, "Web.config");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("Database=syvirex;", "Database=syvirex_test;"));
             foreach (string file in Directory.GetFiles(output, "*.dll"))
             {
                 File.Copy(file, Path.Combine(folder, "bin", Path.GetFileName(file)));
