@@ -25,23 +25,25 @@ namespace SYVIREX.SimpleBLL
             post.Click = 0;           //帖子点击数、回复数初始化
             post.Revert = 0;
             post.State = "正常";       //帖子状态
+            PostInfo theme = (post.Belong == null) ? null : postDAL.GetByID((int)post.Belong);
+            if ((post.Belong != null && theme == null) || !postDAL.Insert(post))  //主题已删除或发帖失败时不加积分
+            {
+                return false;
+            }
             if (post.Belong == null)  //发表主题，即发帖子
             {
                 UserInfo user = userDAL.GetByID(post.User);  //增加新帖积分
                 user.Point += ConfigTool.GetPointRule("NewPost");
-                userDAL.Update(user);
+                return userDAL.Update(user);
             }
             else  //发表回复
             {
                 UserInfo user = userDAL.GetByID(post.User);  //增加回复积分
                 user.Point += ConfigTool.GetPointRule("Revert");
-                userDAL.Update(user);
-                PostInfo theme = postDAL.GetByID((int)post.Belong);    //回复数 + 1
-                theme.LastTime = post.Date;
+                theme.LastTime = post.Date;    //回复数 + 1
                 theme.Revert += 1;
-                postDAL.Update(theme);
+                return userDAL.Update(user) & postDAL.Update(theme);
             }
-            return postDAL.Insert(post);
         }
 
         public bool Remove(int id)
@@ -49,6 +51,10 @@ namespace SYVIREX.SimpleBLL
             IPostDAL postDAL = DALFactory.CreatePostDAL();
             IUserDAL userDAL = DALFactory.CreateUserDAL();
             PostInfo post = postDAL.GetByID(id);
+            if (post == null)   //帖子已删除
+            {
+                return false;
+            }
             if (post.Belong == null)   //删除主题，即删除贴子
             {
                 UserInfo user = userDAL.GetByID(post.User);  //扣除新帖积分

@@ -4,6 +4,7 @@ using SYVIREX.IDAL;
 using SYVIREX.Entity;
 using SYVIREX.Factory;
 using System.Web.Security;
+using System.Security.Cryptography;
 using System.Collections.Generic;
     
 namespace SYVIREX.SimpleBLL
@@ -21,7 +22,7 @@ namespace SYVIREX.SimpleBLL
             user.Status = "注册会员";
             user.State = "正常";
             user.Point = 0;
-            user.Password = FormsAuthentication.HashPasswordForStoringInConfigFile(user.Password, "MD5");  //密码加密
+            user.Password = HashPassword(user.Password, null);  //密码加盐加密
             IUserDAL userDAL = DALFactory.CreateUserDAL();
             return userDAL.Insert(user);  //注册用户
         }
@@ -61,9 +62,9 @@ namespace SYVIREX.SimpleBLL
 
         public UserInfo Login(String name, String password)
         {
-            password = FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
             ILoginDAL loginDAL = DALFactory.CreateLoginDAL();
-            LoginInfo loginInfo = new LoginInfo();
+            LoginInfo loginInfo = loginDAL.GetByName(name);  //按已存密码的盐加密
+            password = HashPassword(password, (loginInfo == null) ? null : loginInfo.Password);
             if ((loginInfo = loginDAL.Login(name, password)) == null)
             {
                 return null;
@@ -102,5 +103,30 @@ namespace SYVIREX.SimpleBLL
         }
 
         #endregion
+
+        /// <summary>
+        /// 密码加密：12 字节的盐和 PBKDF2(SHA256) 的 24 字节散列，存为 48 个字符的 Base64。
+        /// </summary>
+        /// <param name="password">明文密码</param>
+        /// <param name="stored">已存的密码，取其盐；null 时取新的随机盐</param>
+        /// <returns>加密后的密码；旧的 MD5 密码仍按 MD5 加密，以便比较。</returns>
+        private static string HashPassword(String password, String stored)
+        {
+            if (stored != null && stored.Length != 48)
+            {
+                return FormsAuthentication.HashPasswordForStoringInConfigFile(password, "MD5");
+            }
+            byte[] salt = new byte[12];
+            if (stored == null)
+            {
+                new RNGCryptoServiceProvider().GetBytes(salt);
+            }
+            else
+            {
+                salt = Convert.FromBase64String(stored.Substring(0, 16));
+            }
+            Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000, HashAlgorithmName.SHA256);
+            return Convert.ToBase64String(salt) + Convert.ToBase64String(pbkdf2.GetBytes(24));
+        }
     }
 }

@@ -27,13 +27,16 @@ namespace SYVIREX.Tests
                 IUserBLL users = BLLFactory.CreateUserBLL();
                 DateTime before = DateTime.Now.AddSeconds(-1);
                 bool registered = users.Register(NewUser("alice"));
-                return new object[] { registered, users.GetByName("alice"), before };
+                users.Register(NewUser("bob"));
+                return new object[] { registered, users.GetByName("alice"), before, users.GetByName("bob").Password };
             });
 
             UserInfo user = (UserInfo)result[1];
             Assert.True((bool)result[0]);
             Assert.Equal("alice", user.Name);
-            Assert.Equal("5EBE2294ECD0E0F08EAB7690D2A6EE69", user.Password);
+            // Salted: the same password is stored differently for each user, and not as its MD5.
+            Assert.Equal(48, user.Password.Length);
+            Assert.NotEqual(result[3], user.Password);
             Assert.Equal("注册会员", user.Status);
             Assert.Equal("正常", user.State);
             Assert.Equal(0, user.Point);
@@ -49,12 +52,19 @@ namespace SYVIREX.Tests
             {
                 IUserBLL users = BLLFactory.CreateUserBLL();
                 users.Register(NewUser("alice"));
-                return new UserInfo[] { users.Login("alice", "secret"), users.Login("alice", "wrong"), users.Login("bob", "secret") };
+                users.Register(NewUser("carol"));
+                UserInfo carol = users.GetByName("carol");
+                carol.Password = "5EBE2294ECD0E0F08EAB7690D2A6EE69";  // stored as MD5 before salting
+                users.UpdateInformation(carol);
+                return new UserInfo[] { users.Login("alice", "secret"), users.Login("alice", "wrong"), users.Login("bob", "secret"),
+                    users.Login("carol", "secret"), users.Login("carol", "wrong") };
             });
 
             Assert.Equal("alice", result[0].Name);
             Assert.Null(result[1]);
             Assert.Null(result[2]);
+            Assert.Equal("carol", result[3].Name);
+            Assert.Null(result[4]);
         }
 
         [Fact]
@@ -89,14 +99,14 @@ namespace SYVIREX.Tests
                 user.Age = null;
                 user.Point = 7;
                 users.UpdateInformation(user);
-                return new UserInfo[] { users.GetByName("alice"), users.GetByName("alicia") };
+                return new UserInfo[] { users.GetByName("alice"), users.GetByName("alicia"), user };
             });
 
             Assert.Null(result[0]);
             Assert.Equal("alicia@example.com", result[1].Email);
             Assert.Null(result[1].Age);
             Assert.Equal(7, result[1].Point);
-            Assert.Equal("5EBE2294ECD0E0F08EAB7690D2A6EE69", result[1].Password);
+            Assert.Equal(result[2].Password, result[1].Password);
         }
 
         [Fact]
