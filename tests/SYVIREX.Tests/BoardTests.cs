@@ -1,7 +1,10 @@
 using System.Collections.Generic;
+using System.Data.Common;
+using NBear.Data;
 using SYVIREX.Entity;
 using SYVIREX.Factory;
 using SYVIREX.IBLL;
+using SYVIREX.NBearDAL.EntityConvertor;
 using Xunit;
 
 namespace SYVIREX.Tests
@@ -94,6 +97,28 @@ namespace SYVIREX.Tests
             Assert.Equal(new[] { "c@3", "d@4" }, result[5]);
             Assert.Empty((string[])result[6]);
             Assert.Equal(4, result[7]);
+        }
+
+        [Fact]
+        public void ModeratorRowsLoadedTwiceHashAlike()
+        {
+            int count = Site.Run(() =>
+            {
+                Gateway.SetDefaultDatabase("NBearConnectionString");
+                t_BoardMaster master = new t_BoardMaster();
+                master.User_ID = 1;
+                master.Board_ID = 2;
+                DbTransaction t = Gateway.Default.BeginTransaction();
+                Gateway.Default.Save<t_BoardMaster>(master, t);
+                t.Commit();
+                Gateway.Default.CloseTransaction(t);
+                HashSet<t_BoardMaster> masters = new HashSet<t_BoardMaster>();
+                masters.Add(Gateway.Default.Find<t_BoardMaster>(t_BoardMaster._.Board_ID == 2));
+                masters.Add(Gateway.Default.Find<t_BoardMaster>(t_BoardMaster._.User_ID == 1));
+                return masters.Count;
+            });
+
+            Assert.Equal(1, count);
         }
     }
 }

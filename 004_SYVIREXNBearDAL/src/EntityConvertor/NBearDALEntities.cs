@@ -358,7 +358,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return User_ID.GetHashCode();
         }
         // Entities compare equal only when both are attached and share User_ID. Two detached
         // instances with the same ID compare unequal unless they are the same reference.

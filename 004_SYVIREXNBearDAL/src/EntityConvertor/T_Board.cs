@@ -326,8 +326,8 @@ namespace SYVIREX.NBearDAL.EntityConvertor
         /// </summary>
         public override int GetHashCode()
         {
-            // Not key-based, so equal attached boards may hash differently in hashed collections.
-            return base.GetHashCode();
+            // Key-based, so equal attached boards hash alike in hashed collections.
+            return Board_ID.GetHashCode();
         }
         
         /// <summary>

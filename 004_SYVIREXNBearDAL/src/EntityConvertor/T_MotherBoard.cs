@@ -233,9 +233,8 @@ namespace SYVIREX.NBearDAL.EntityConvertor
         /// </summary>
         public override int GetHashCode()
         {
-            // Uses the base hash, not the key, so two equal detached instances may hash
-            // differently.
-            return base.GetHashCode();
+            // Hashes the key, so instances that Equals finds equal hash alike.
+            return MotherBoard_ID.GetHashCode();
         }
         
         /// <summary>

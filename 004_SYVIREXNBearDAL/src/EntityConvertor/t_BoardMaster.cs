@@ -132,10 +132,10 @@ NBear.Common.Entity
     }
 
 
-    // The base hash ignores the key, so equal entities may hash differently.
+    // Hashes the composite key, so entities that Equals finds equal hash alike.
     public override int GetHashCode()
     {
-    	return base.GetHashCode();
+    	return User_ID.GetHashCode() ^ Board_ID.GetHashCode();
     }
 
     // Both parts of the composite key must match, and both entities must be attached. A detached
@@ -144,8 +144,8 @@ NBear.Common.Entity
     {
         if (obj == null) return false;
         if (!typeof(t_BoardMaster).IsAssignableFrom(obj.GetType())) return false;
-        // The overloaded == here re-enters Equals, so this check recurses rather than testing
-        // identity.
+        // obj is typed object here, so this is a reference comparison and does not recurse
+        // into the t_BoardMaster operator.
         if (this == obj) return true;
         return isAttached && ((t_BoardMaster)obj).isAttached && User_ID == ((t_BoardMaster)obj).User_ID && Board_ID == ((t_BoardMaster)obj).Board_ID;
         

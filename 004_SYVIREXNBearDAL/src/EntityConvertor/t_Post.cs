@@ -419,11 +419,10 @@ NBear.Common.Entity
     }
 
 
-    // Uses the base hash, not Post_ID. Two entities that Equals reports as equal may therefore
-    // hash differently, so keying hash collections by this type will not merge them.
+    // Hashes Post_ID, so entities that Equals reports as equal hash alike.
     public override int GetHashCode()
     {
-    	return base.GetHashCode();
+    	return Post_ID.GetHashCode();
     }
 
     // Equality requires both sides to be attached with the same Post_ID. Unattached entities,
@@ -434,9 +433,8 @@ NBear.Common.Entity
         // IsAssignableFrom also accepts subclasses of t_Post, so a derived instance can equal a
         // base one.
         if (!typeof(t_Post).IsAssignableFrom(obj.GetType())) return false;
-        // This uses the overloaded ==, which calls Equals again with the sides swapped. That
-        // recurses until the stack overflows unless obj is null. The reference check belongs on
-        // object casts.
+        // obj is typed object here, so this is a reference comparison and does not recurse
+        // into the t_Post operator.
         if (this == obj) return true;
         return isAttached && ((t_Post)obj).isAttached && Post_ID == ((t_Post)obj).Post_ID;
         
