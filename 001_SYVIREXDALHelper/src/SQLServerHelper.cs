@@ -18,8 +18,14 @@ namespace SYVIREX.DALHelper
             SqlConnection SQLConn = new SqlConnection(_sqlConnectionString);
             SqlCommand dbCommand = new SqlCommand(sql, SQLConn);
             SQLConn.Open();
-            dbCommand.ExecuteNonQuery();
-            SQLConn.Close();
+            try
+            {
+                dbCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                SQLConn.Close();
+            }
         }
 
         // ExecuteSQLReader()
@@ -30,8 +36,17 @@ namespace SYVIREX.DALHelper
             SQLConn.Open();
             // CommandBehavior.CloseConnection ties the connection's lifetime to the returned
             // reader, so the caller must close or dispose the reader or the connection stays open.
-            SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
-            return myReader;
+            // If the command throws, no reader is returned and the connection is closed here.
+            try
+            {
+                SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
+                return myReader;
+            }
+            catch
+            {
+                SQLConn.Close();
+                throw;
+            }
         }
         
         public static void ExecuteProcedureNonQurey(string storedProcedureName, IDataParameter[] parameters)
@@ -54,8 +69,14 @@ namespace SYVIREX.DALHelper
             }
 
             SQLConn.Open();
-            dbCommand.ExecuteNonQuery();
-            SQLConn.Close();
+            try
+            {
+                dbCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                SQLConn.Close();
+            }
         }
 
         public static SqlDataReader ExecuteProcedureReader(string storedProcedureName, IDataParameter[] parameters)
@@ -75,10 +96,18 @@ namespace SYVIREX.DALHelper
             }
 
             SQLConn.Open();
-            // As with the SQL reader, closing the returned reader is the only thing that closes
-            // this connection.
-            SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
-            return myReader;
+            // As with the SQL reader, closing the returned reader is what closes this connection,
+            // unless the procedure throws.
+            try
+            {
+                SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
+                return myReader;
+            }
+            catch
+            {
+                SQLConn.Close();
+                throw;
+            }
         } 
 
         public static void SetNullableString(object fieldValue, SqlParameter parameter)
