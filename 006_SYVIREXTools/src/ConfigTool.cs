@@ -3,6 +3,7 @@
 using System;
 using System.Xml;
 using System.Web;
+using System.Runtime.CompilerServices;
 
 #endregion
 
@@ -21,6 +22,7 @@ namespace SYVIREX.Tools
         /// </summary>
         /// <param name="flag">Which child node's value will be returned.</param>
         /// <returns>Config value of the specified child node.</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static int GetPointRule(string flag)
         {
             XmlDocument configDoc = new XmlDocument();
@@ -42,6 +44,7 @@ namespace SYVIREX.Tools
         /// </summary>
         /// <param name="point">The new value.</param>
         /// <param name="flag">Identify which child node will be changed.</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void SetPointRule(int point, string flag)
         {
             XmlDocument configDoc = new XmlDocument();
@@ -61,8 +64,8 @@ namespace SYVIREX.Tools
                 root[0].ChildNodes[1].InnerText = point.ToString();
             }
 
-            // Each setter loads, changes and saves the whole file on its own, so two requests
-            // saving at once can overwrite each other's change.
+            // Each setter loads, changes and saves the whole file on its own; the methods are
+            // synchronized, so no request reads or saves while another saves.
             configDoc.Save(configFilePath);
         }
 
@@ -71,6 +74,7 @@ namespace SYVIREX.Tools
         /// </summary>
         /// <param name="flag">Which child node's value will be returned.</param>
         /// <returns>Config value of the specified child node.</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static int GetPageSize(string flag)
         {
             XmlDocument configDoc = new XmlDocument();
@@ -89,6 +93,7 @@ namespace SYVIREX.Tools
         /// </summary>
         /// <param name="pageSize">The new value.</param>
         /// <param name="flag">Identify which child node will be changed.</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void SetPageSize(int pageSize, string flag)
         {
             XmlDocument configDoc = new XmlDocument();
@@ -114,6 +119,7 @@ namespace SYVIREX.Tools
         /// Get the Interval value from config file.
         /// </summary>
         /// <returns>The interval of refresh.</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static int GetInterval()
         {
             XmlDocument configDoc = new XmlDocument();
@@ -131,6 +137,7 @@ namespace SYVIREX.Tools
         /// Set the value of Interval node in config file.
         /// </summary>
         /// <param name="interval">The new value.</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void SetInterval(int interval)
         {
             XmlDocument configDoc = new XmlDocument();
@@ -148,6 +155,7 @@ namespace SYVIREX.Tools
         /// Get the filter info from config file.
         /// </summary>
         /// <returns>All the filter string.</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string GetFilter()
         {
             XmlDocument configDoc = new XmlDocument();
@@ -175,6 +183,7 @@ namespace SYVIREX.Tools
         /// <summary>
         /// Set filter info in config file.
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void SetFilter(string filterStr)
         {
             XmlDocument configDoc = new XmlDocument();
