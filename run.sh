@@ -14,7 +14,7 @@ prepare_database() {
     [ "$(as_postgres "SELECT 1 FROM pg_database WHERE datname = '$1'")" = 1 ] ||
         as_postgres "CREATE DATABASE $1 OWNER syvirex ENCODING 'UTF8' TEMPLATE template0"
     PGPASSWORD=syvirex PGOPTIONS='--client-min-messages=warning' \
-        psql -q -h localhost -U syvirex -d "$1" -f 004_SYVIREXNBearDAL/schema.sql
+        psql -q -h localhost -U syvirex -d "$1" -f SYVIREX.NBearDAL/schema.sql
 }
 
 case "${1:-}" in
@@ -24,12 +24,12 @@ case "${1:-}" in
         ;;
     start)
         prepare_database syvirex
-        dotnet build 009_SYVIREXWeb/SYVIREX.Web.csproj
-        fastcgi-mono-server4 /applications=/:"$PWD/009_SYVIREXWeb" /socket=tcp:127.0.0.1:9000 &
+        dotnet build SYVIREX.Web/SYVIREX.Web.csproj
+        fastcgi-mono-server4 /applications=/:"$PWD/SYVIREX.Web" /socket=tcp:127.0.0.1:9000 &
         fastcgi=$!
         trap 'kill $fastcgi' EXIT
         echo "SYVIREX at http://127.0.0.1:8080/ (Ctrl-C stops it)"
-        nginx -p "$PWD/009_SYVIREXWeb/" -c nginx.conf
+        nginx -p "$PWD/SYVIREX.Web/" -c nginx.conf
         ;;
     *)
         echo "usage: $0 test|start" >&2

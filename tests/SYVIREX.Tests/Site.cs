@@ -11,7 +11,7 @@ using Xunit;
 namespace SYVIREX.Tests
 {
     /// <summary>
-    /// The site in its own ASP.NET app domain: a temporary folder with 009_SYVIREXWeb's Web.config,
+    /// The site in its own ASP.NET app domain: a temporary folder with SYVIREX.Web's Web.config,
     /// pointed at the database syvirex_test, the tests' own SYVIREXConfig.xml, and this test's
     /// assemblies in bin/. A job runs there in a request's HttpContext, on tables emptied first and
     /// the shipped settings.
