@@ -39,8 +39,7 @@ namespace SYVIREX.DALHelper
             // If the command throws, no reader is returned and the connection is closed here.
             try
             {
-                SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
-                return myReader;
+                return dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {
@@ -58,13 +57,11 @@ namespace SYVIREX.DALHelper
             // A null array runs the procedure with no parameters.
             if (parameters != null)
             {
-                SqlParameter parameter;
-                foreach (IDataParameter paramter in parameters)
+                foreach (IDataParameter parameter in parameters)
                 {
                     // Each element must be a SqlParameter, or the cast throws InvalidCastException
                     // before the connection is opened.
-                    parameter = (SqlParameter)paramter;
-                    dbCommand.Parameters.Add(parameter);
+                    dbCommand.Parameters.Add((SqlParameter)parameter);
                 }
             }
 
@@ -87,11 +84,9 @@ namespace SYVIREX.DALHelper
 
             if (parameters != null)
             {
-                SqlParameter parameter;
-                foreach (IDataParameter paramter in parameters)
+                foreach (IDataParameter parameter in parameters)
                 {
-                    parameter = (SqlParameter)paramter;
-                    dbCommand.Parameters.Add(parameter);
+                    dbCommand.Parameters.Add((SqlParameter)parameter);
                 }
             }
 
@@ -100,8 +95,7 @@ namespace SYVIREX.DALHelper
             // unless the procedure throws.
             try
             {
-                SqlDataReader myReader = (SqlDataReader)dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
-                return myReader;
+                return dbCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch
             {

@@ -16,10 +16,9 @@ namespace SYVIREX.Factory
         /// <param name="dependency">文件的依赖</param>
         public static void SaveToCache(string cacheKey, object cacheObject, CacheDependency dependency)
         {
-            Cache cache = System.Web.HttpRuntime.Cache;
             // Insert replaces any entry with the same key; the dependency removes it when the
             // watched file changes.
-            cache.Insert(cacheKey, cacheObject, dependency);
+            System.Web.HttpRuntime.Cache.Insert(cacheKey, cacheObject, dependency);
         }
 
         /// <summary>
@@ -29,10 +28,9 @@ namespace SYVIREX.Factory
         /// <returns>dll对象</returns>
         public static object GetFromCache(string cacheKey)
         {
-            Cache cahche = System.Web.HttpRuntime.Cache;
             // Returns null when the key was never stored or was evicted, and callers treat null as
             // a miss.
-            return cahche[cacheKey];
+            return System.Web.HttpRuntime.Cache[cacheKey];
         }
     }
 }

@@ -21,8 +21,7 @@ namespace SYVIREX.SimpleBLL
             {
                 board.DescriptionColor = "#999999";
             }
-            int place = boardDAL.GetMaxPlace();
-            board.Place = ++place;
+            board.Place = boardDAL.GetMaxPlace() + 1;
             return boardDAL.Insert(board);
         }
 

@@ -17,8 +17,7 @@ namespace SYVIREX.SimpleBLL
         public bool Add(MotherBoardInfo motherBoard)
         {
             IMotherBoardDAL motherBoardDAL = DALFactory.CreateMotherBoardDAL();
-            int place = motherBoardDAL.GetMaxPlace();
-            motherBoard.Place = ++place;
+            motherBoard.Place = motherBoardDAL.GetMaxPlace() + 1;
             return motherBoardDAL.Insert(motherBoard);
         }
 

@@ -48,7 +48,7 @@ namespace SYVIREX.SimpleBLL
         public UserInfo GetByName(String name)
         {
             ILoginDAL loginDAL = DALFactory.CreateLoginDAL();
-            LoginInfo loginInfo = new LoginInfo();
+            LoginInfo loginInfo;
             if ((loginInfo = loginDAL.GetByName(name)) == null)
             {
                 return null;
