@@ -75,7 +75,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
         public static bool operator == (t_Board left, t_Board right)
         {
             // The object casts avoid calling this operator again.
-            return ((object)left == null) ? (((object)right == null) ? true : false) : left.Equals(right);
+            return ((object)left == null) ? ((object)right == null) : left.Equals(right);
         }
         
         public static bool operator != (t_Board left, t_Board right)

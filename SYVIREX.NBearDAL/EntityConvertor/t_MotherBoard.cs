@@ -62,7 +62,7 @@ namespace SYVIREX.NBearDAL.EntityConvertor
         {
             // The casts to object stop this line from calling the overloaded operator again and
             // recursing.
-            return ((object)left == null) ? (((object)right == null) ? true : false) : left.Equals(right);
+            return ((object)left == null) ? ((object)right == null) : left.Equals(right);
         }
         
         public static bool operator != (t_MotherBoard left, t_MotherBoard right)
