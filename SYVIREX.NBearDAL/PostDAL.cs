@@ -149,9 +149,9 @@ namespace SYVIREX.NBearDAL {
             IList<PostInfo> listPost = new List<PostInfo>();
             NBear.Data.Gateway.SetDefaultDatabase("NBearConnectionString");
             t_Post[] arrTPost = NBear.Data.Gateway.Default.FindArray<t_Post>();
-            foreach (t_Post t_Post in arrTPost)
+            foreach (t_Post tPost in arrTPost)
             {
-                listPost.Add(PostConvertor.NBearToEntity(t_Post));
+                listPost.Add(PostConvertor.NBearToEntity(tPost));
             }
             return listPost;
         }
@@ -165,9 +165,9 @@ namespace SYVIREX.NBearDAL {
             IList<PostInfo> listPost = new List<PostInfo>();
             NBear.Data.Gateway.SetDefaultDatabase("NBearConnectionString");
             t_Post[] arrTPost = NBear.Data.Gateway.Default.FindArray<t_Post>(t_Post._.Board_ID==boardId& t_Post._.Post_Belong ==null, t_Post._.Post_LastTime.Desc);
-            foreach (t_Post t_Post in arrTPost)
+            foreach (t_Post tPost in arrTPost)
             {
-                listPost.Add(PostConvertor.NBearToEntity(t_Post));
+                listPost.Add(PostConvertor.NBearToEntity(tPost));
             }
             return listPost;
         }
@@ -181,9 +181,9 @@ namespace SYVIREX.NBearDAL {
             IList<PostInfo> listPost = new List<PostInfo>();
             NBear.Data.Gateway.SetDefaultDatabase("NBearConnectionString");
             t_Post[] arrTPost = NBear.Data.Gateway.Default.FindArray<t_Post>(t_Post._.Post_Belong == postId,t_Post._.Post_Date.Asc);
-            foreach (t_Post t_Post in arrTPost)
+            foreach (t_Post tPost in arrTPost)
             {
-                listPost.Add(PostConvertor.NBearToEntity(t_Post));
+                listPost.Add(PostConvertor.NBearToEntity(tPost));
             }
             return listPost;
         }
@@ -198,9 +198,9 @@ namespace SYVIREX.NBearDAL {
             IList<PostInfo> listPost = new List<PostInfo>();
             NBear.Data.Gateway.SetDefaultDatabase("NBearConnectionString");
              t_Post[] arrTPost = NBear.Data.Gateway.Default.FindArray<t_Post>((t_Post._.Post_Title.Like("%" + keyword + "%") | t_Post._.Post_Content.Like("%" + keyword + "%")) & t_Post._.Post_Belong == null, t_Post._.Post_LastTime.Desc);
-            foreach (t_Post t_Post in arrTPost)
+            foreach (t_Post tPost in arrTPost)
             {
-                listPost.Add(PostConvertor.NBearToEntity(t_Post));
+                listPost.Add(PostConvertor.NBearToEntity(tPost));
             }
             return listPost;
         }
